@@ -22,18 +22,18 @@ namespace DOSBOXBATLauncher
         {
             if (File.Exists(batPath))
             {
-                Process greatCircle = new Process();
+                Process videoProcess = new Process();
                 try
                 {
-                    greatCircle.StartInfo.FileName = batPath;
+                    videoProcess.StartInfo.FileName = batPath;
                     // UseShellExecute must be false for CreateNoWindow to take effect; the batch
                     // file then runs through the command interpreter with no console window shown.
-                    greatCircle.StartInfo.UseShellExecute = false;
-                    greatCircle.StartInfo.CreateNoWindow = true;
-                    greatCircle.Start();
+                    videoProcess.StartInfo.UseShellExecute = false;
+                    videoProcess.StartInfo.CreateNoWindow = true;
+                    videoProcess.Start();
                     // Blocks until the batch file exits, so the launcher stays alive for the whole
                     // video.
-                    greatCircle.WaitForExit();
+                    videoProcess.WaitForExit();
                 }
                 catch (Win32Exception ex)
                 {
